@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Hides and shows the sprite at random intervals of up to one second each.
+/// </summary>
+public class BlinkEffect : MonoBehaviour {
+
+	float time;
+
+	// Use this for initialization
+	void Start () {
+		StartCoroutine (blinkEffect ());
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	IEnumerator blinkEffect () {
+		gameObject.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, 0f);		
+		 time = Random.Range (0f, 1f);		
+		yield return new WaitForSeconds (time);
+		
+		gameObject.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, 1f);
+		time = Random.Range (0f, 1f);
+		yield return new WaitForSeconds (time);
+		
+		// Restarts itself forever; it stops only when the object is disabled or destroyed.
+		StartCoroutine (blinkEffect());
+	}
+}
