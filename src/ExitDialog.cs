@@ -41,9 +41,8 @@ public class ExitDialog : MonoBehaviour {
 	void BtnRate()
 	{
 		
-		// Hides the dialog without re-enabling Play and RateUs.
-		GameManager.Instance.b_ExitDialogEnable = false;
-		iTween.MoveTo(gameObject,iTween.Hash("position",new Vector3(10,0,0),"easeType",iTween.EaseType.easeOutQuad,"time",0.3f
-		                                     ,"oncomplete",string.Empty,"oncompletetarget",gameObject));
+		// Closes the dialog as BtnNo does, so the cleared flag lets the store page open.
+		BtnNo();
+		TsAdsManager.RateUs();
 	}
 }

@@ -103,7 +103,7 @@ public class FinalDrag : MonoBehaviour
                             OnEnableFalse();
                             GameObject.Find("Indicators").transform.GetChild(1).gameObject.SetActive(false);
                             GameObject.Find("Controller").transform.GetChild(0).gameObject.SetActive(true);
-                           
+                            FinalObj.next = true;
                         }
                     }
                 }

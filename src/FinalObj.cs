@@ -75,7 +75,7 @@ public class FinalObj : MonoBehaviour {
    
     void OnReplayBtn()
     {
-        Application.LoadLevel("2Selection");
+        Application.LoadLevel(1);
     }
     void OnRateUsBtn()
     {
