@@ -70,7 +70,6 @@ public class iTween : MonoBehaviour
 			from = Value;
 			to = args.ContainsKey("position") ? (Vector3)args["position"] : new Vector3(Number("x", from.x), Number("y", from.y), Number("z", from.z));
 			duration = args.ContainsKey("time") ? Number("time", 1) : args.ContainsKey("speed") ? (to - from).magnitude / Number("speed", 1) : 1;
-			elapsed = delay;
 		}
 		float f = duration <= 0 ? 1 : Math.Min(1, (elapsed - delay) / duration);
 		Value = back ? to + (from - to) * f : from + (to - from) * f;

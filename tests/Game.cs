@@ -21,6 +21,10 @@ static class Game
 		return output.ToString();
 	}
 
+	public static string[] Then(this string[] first, params string[] more) { return first.Concat(more).ToArray(); }
+
+	public static string[] Repeat(int times, params string[] lines) { return Enumerable.Repeat(lines, times).SelectMany(l => l).ToArray(); }
+
 	public static GameObject Get(string name) { return Engine.All().First(g => g.name == name); }
 
 	public static Vector3 At(string name) { return Get(name).transform.position; }
