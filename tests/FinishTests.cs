@@ -53,6 +53,15 @@ public class FinishTests
 	}
 
 	[Fact]
+	public void WithNoUnityAdReadyTheAdMobInterstitialShowsInstead()
+	{
+		Game.Play("load 8BallStamp");
+		UnityEngine.Advertisements.Advertisement.Initialize("");
+		TsAdsManager.ShowUnityAd();
+		Assert.EndsWith("ad: interstitial shown\n", Engine.Out.ToString().Replace("\r", ""));
+	}
+
+	[Fact]
 	public void MiniGameFiresBallsAndCountsEachHitOnce()
 	{
 		var output = Game.Play("load 9MiniGame", "wait 5.1");

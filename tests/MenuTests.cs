@@ -74,7 +74,7 @@ public class MenuTests
 		Assert.False(Game.Get("ExitDialog").activeSelf);
 		Assert.InRange(Game.Get("Fill").GetComponent<tk2dClippedSprite>().ClipRect.width, 0.4f, 0.6f);
 		Assert.DoesNotContain("scene loaded: 2RubberMelt", output);
-		Program.Command("wait 1.5");
-		Assert.Contains("scene loaded: 2RubberMelt", Engine.Out.ToString());
+		Program.Command("wait 3");
+		Assert.Equal(2, Engine.Out.ToString().Split("scene loaded: 2RubberMelt").Length);
 	}
 }
