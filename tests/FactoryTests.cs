@@ -9,8 +9,8 @@ public class FactoryTests
 	public void RubberMeltFillsTheTankFiresPoursAndGoesOn()
 	{
 		Game.Play(Melt.Then("tap BtnFire", "wait 10", "tap BtnLiquid", "wait 20"));
-		for (int i = 1; i <= 4; i++) Assert.True(Game.Get("TankLayer" + i).activeSelf);
-		Assert.True(Game.Get("Flame").activeSelf);
+		for (int i = 1; i <= 4; i++) Assert.True(Game.Get("TankLayer" + i).activeInHierarchy);
+		Assert.True(Game.Get("Flame").activeInHierarchy);
 		Assert.True(Game.Get("RedPark").GetComponent<tk2dClippedSprite>().ClipRect.height > 0.95f);
 		Game.Near(9.55f, Game.At("tk2dCamera").x);
 		Game.Near(1, Game.Get("BlackMoldUpper").transform.localScale.x);
@@ -25,7 +25,7 @@ public class FactoryTests
 	{
 		var output = Game.Play("load 2RubberMelt", "drag RubberPieces1 5 0", "drag RubberPieces2 0 1.4", "tap BtnFire");
 		Assert.Equal(new Vector3(-4, -2.8f).ToString(), Game.At("RubberPieces1").ToString());
-		Assert.False(Game.Get("TankLayer1").activeSelf);
+		Assert.False(Game.Get("TankLayer1").activeInHierarchy);
 		Assert.Contains("RubberPieces2 takes no touch", output);
 		Assert.Contains("BtnFire is off", output);
 	}
@@ -46,14 +46,14 @@ public class FactoryTests
 		Assert.True(Game.Get("CutterBtn").GetComponent<tk2dButton>().enabled);
 
 		var output = Game.Play(new[] { "load 3CuttRubber" }.Then(Cut).Then("wait 2", "tap FireBtn", "wait 0.1"));
-		Assert.False(Game.Get("Cutter").activeSelf);
+		Assert.False(Game.Get("Cutter").activeInHierarchy);
 		Game.Near(-9.44f, Game.At("MoldLower").x);
-		Assert.True(Game.Get("Firing").activeSelf);
+		Assert.True(Game.Get("Firing").activeInHierarchy);
 		Assert.Contains("sound played: FireSound", output);
 
 		Game.Play(new[] { "load 3CuttRubber" }.Then(Cut).Then("tap FireBtn", "wait 3.1", "tap CoolBtn", "wait 1.5")
 			.Then("drag 1 3 -0.9", "drag 2 3 -0.9", "drag 3 3 -0.9", "drag 4 3 -0.9", "drag 5 3 -0.9", "wait 4"));
-		Assert.False(Game.Get("Firing").activeSelf);
+		Assert.False(Game.Get("Firing").activeInHierarchy);
 		Game.Near(2.96322f, Game.At("basket").x);
 		for (int i = 1; i <= 5; i++) Assert.Equal(1f, Game.Get("P" + i).GetComponent<tk2dSprite>().color.a);
 		Game.Near(0.7397f, Game.At("NextBtn").y);
@@ -69,7 +69,7 @@ public class FactoryTests
 		Assert.Equal(1, Game.Get("Controller").GetComponent<CutBallObj>().count);
 
 		Game.Play(new[] { "load 3CuttRubber" }.Then(Cut).Then("tap FireBtn", "wait 3.1", "tap CoolBtn", "wait 1.5", "drag 1 -1 2"));
-		Assert.True(Game.Get("1").activeSelf);
+		Assert.True(Game.Get("1").activeInHierarchy);
 		Assert.Equal(0.3f, Game.Get("P1").GetComponent<tk2dSprite>().color.a);
 		Assert.Equal(0, Game.Get("Controller").GetComponent<CutBallObj>().ballCo);
 	}
@@ -79,7 +79,7 @@ public class FactoryTests
 	{
 		var output = Game.Play("load 4Cooling", "tap FridgeDoor", "wait 1.3", "drag basket -2.4 0", "tap FridgeDoor", "wait 1.3",
 			"tap Off", "wait 2.6");
-		Assert.True(Game.Get("BasketInside").activeSelf);
+		Assert.True(Game.Get("BasketInside").activeInHierarchy);
 		Assert.Contains("sprite set: Off on", output);
 		Assert.Contains("sound played: FridgeSound", output);
 		Assert.True(Game.Get("FreezeGlass").GetComponent<tk2dSprite>().color.a > 0.95f);
@@ -99,7 +99,7 @@ public class FactoryTests
 		var output = Game.Play("load 4Cooling", "drag basket -2.4 0", "tap Off", "tap FridgeDoor", "wait 1.3", "drag basket 2 2");
 		Assert.Contains("basket takes no touch", output);
 		Assert.Contains("Off is off", output);
-		Assert.False(Game.Get("BasketInside").activeSelf);
+		Assert.False(Game.Get("BasketInside").activeInHierarchy);
 		Assert.Equal(new Vector3(3.5f, -2.5f).ToString(), Game.At("basket").ToString());
 	}
 
@@ -108,8 +108,8 @@ public class FactoryTests
 	{
 		var output = Game.Play("load 5CoverRubber", "tap offBtn", "wait 5");
 		Assert.Contains("sprite set: offBtn on", output);
-		Assert.True(Game.Get("Flame").activeSelf);
-		Assert.True(Game.Get("Fire").activeSelf);
+		Assert.True(Game.Get("Flame").activeInHierarchy);
+		Assert.True(Game.Get("Fire").activeInHierarchy);
 		Assert.Equal(1, Game.Get("Controller").GetComponent<CoverRubberObj>().rr);
 		Assert.True(Game.At("NextBtn").y < -4);
 
@@ -129,7 +129,7 @@ public class FactoryTests
 		Game.Near(6.57f, Game.At("Piece1").x);
 		Game.Near(-7.27f, Game.At("Piece2").x);
 		Game.Near(6.57f, Game.At("Piece5").x);
-		Assert.False(Game.Get("CutterAnim").activeSelf);
+		Assert.False(Game.Get("CutterAnim").activeInHierarchy);
 		Game.Near(0.7397f, Game.At("NextBtn").y);
 		Program.Command("tap NextBtn");
 		Assert.Equal("7BallCloth", Engine.scene);

@@ -63,15 +63,15 @@ public class MenuTests
 		Assert.Contains("url opened: market://details?id=com.example.ballfactory", output);
 		Game.Near(10, Game.At("ExitDialog").x);
 		Assert.DoesNotContain("is off", output);
-		Assert.True(Game.Get("Loading").activeSelf);
+		Assert.True(Game.Get("Loading").activeInHierarchy);
 	}
 
 	[Fact]
 	public void PlayShowsLoadingThatFillsItsBarThenLoadsTheFirstStep()
 	{
 		var output = Game.Play("wait 5", "tap Play", "wait 1.2");
-		Assert.False(Game.Get("Menu").activeSelf);
-		Assert.False(Game.Get("ExitDialog").activeSelf);
+		Assert.False(Game.Get("Menu").activeInHierarchy);
+		Assert.False(Game.Get("ExitDialog").activeInHierarchy);
 		Assert.InRange(Game.Get("Fill").GetComponent<tk2dClippedSprite>().ClipRect.width, 0.4f, 0.6f);
 		Assert.DoesNotContain("scene loaded: 2RubberMelt", output);
 		Program.Command("wait 3");

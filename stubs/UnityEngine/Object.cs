@@ -18,7 +18,7 @@ namespace UnityEngine
 		public override int GetHashCode() { return base.GetHashCode(); }
 
 		public static void Destroy(Object o) { if (o) Engine.doomed.Add(o); }
-		public static void DontDestroyOnLoad(Object o) { Engine.kept.Add(((GameObject)o).transform.root.gameObject); }
+		public static void DontDestroyOnLoad(Object o) { Engine.kept.Add((GameObject)o); }
 
 		public static Object Instantiate(Object original)
 		{
@@ -47,7 +47,6 @@ namespace UnityEngine
 			Engine.roots.Add(this);
 		}
 
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive(bool value)
