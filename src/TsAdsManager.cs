@@ -89,8 +89,8 @@ public class TsAdsManager : MonoBehaviour {
 		banner.Show ();		//Show Banner
 	}
 	/// <summary>
-	/// Replaces the previous interstitial; callers reload before each show because a shown ad
-	/// cannot be shown again.
+	/// Replaces the previous interstitial; a shown ad cannot be shown again, so each show loads
+	/// the next one.
 	/// </summary>
 	public static void InitializeAdmobInterstitial(){
 		//Instanstiate Interstitial
@@ -101,6 +101,7 @@ public class TsAdsManager : MonoBehaviour {
 	public static void ShowAdmobInterstitial(){
 		//Show interstitial
 		interstitial.Show ();
+		InitializeAdmobInterstitial ();
 	}
 	private static AdRequest createAdRequest(){
 		//Set options

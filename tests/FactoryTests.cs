@@ -17,7 +17,7 @@ public class FactoryTests
 		Game.Near(1, Game.Get("BlackMoldLower").transform.localScale.x);
 		Game.Near(-2.24f, Game.At("NextBtn").y);
 		Program.Command("tap NextBtn");
-		Assert.Contains("ad: interstitial shown\nscene loaded: 3CuttRubber", Engine.Out.ToString().Replace("\r", ""));
+		Assert.Contains("ad: interstitial shown\nad: interstitial interstitial-unit-id loaded\nscene loaded: 3CuttRubber", Engine.Out.ToString().Replace("\r", ""));
 	}
 
 	[Fact]

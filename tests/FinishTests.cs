@@ -58,7 +58,7 @@ public class FinishTests
 		Game.Play("load 8BallStamp");
 		UnityEngine.Advertisements.Advertisement.Initialize("");
 		TsAdsManager.ShowUnityAd();
-		Assert.EndsWith("ad: interstitial shown\n", Engine.Out.ToString().Replace("\r", ""));
+		Assert.EndsWith("ad: interstitial shown\nad: interstitial interstitial-unit-id loaded\n", Engine.Out.ToString().Replace("\r", ""));
 	}
 
 	[Fact]
