@@ -13,7 +13,7 @@ public class Coolingobj : MonoBehaviour {
 	/// Alpha of the FreezeGlass overlay. It rises 0.5 per second, so it reaches 1 in about 2 s and
 	/// then stops.
 	/// </summary>
-	float redSpark;
+	float glassAlpha;
 	public int count;
 	public int ballCo;
 	bool fridge;
@@ -24,7 +24,7 @@ public class Coolingobj : MonoBehaviour {
 	void Start () {
 		count = 0;
 		ballCo = 0;
-		redSpark = 0f;
+		glassAlpha = 0f;
 		fridge = false;
 		fridgeOn = false;
 		freeze = false;
@@ -48,12 +48,12 @@ public class Coolingobj : MonoBehaviour {
 		}
 
 		if (freeze) {
-			redSpark = redSpark + 0.5f * Time.deltaTime;
+			glassAlpha = glassAlpha + 0.5f * Time.deltaTime;
 
-			if (redSpark < 1) {
-				// The alpha never reaches exactly 1; when redSpark hits 1 the last shown value
+			if (glassAlpha < 1) {
+				// The alpha never reaches exactly 1; when glassAlpha hits 1 the last shown value
 				// stays.
-				GameObject.Find ("FreezeGlass").GetComponent<tk2dSprite>().color = new Color (1, 1, 1, redSpark);
+				GameObject.Find ("FreezeGlass").GetComponent<tk2dSprite>().color = new Color (1, 1, 1, glassAlpha);
 			} else {
 				freeze = false;
 			}

@@ -9,8 +9,8 @@ public class loadingSceen : MonoBehaviour {
 	public GameObject menObj;
 	public GameObject exitBox;
 
-	bool isOk;
-	float f;
+	bool filling;
+	float fillAmount;
 	void Start () {
 
 		menObj.SetActive (false);
@@ -21,8 +21,8 @@ public class loadingSceen : MonoBehaviour {
 			                                                        "easetype",iTween.EaseType.linear,
 		                                                              "loopType", iTween.LoopType.pingPong));
 
-		f = 0;
-		isOk = true;
+		fillAmount = 0;
+		filling = true;
 	
 	}
 	
@@ -31,18 +31,18 @@ public class loadingSceen : MonoBehaviour {
 
 	
 	
-		if(isOk == true)
+		if(filling == true)
 		{
-			if(f < 1)
+			if(fillAmount < 1)
 			{
 				// The bar grows 0.4 per second, so a full fill takes about 2.5 seconds.
-				f+=0.4f *Time.deltaTime;
-				fill.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(0,0,f,1);
+				fillAmount+=0.4f *Time.deltaTime;
+				fill.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(0,0,fillAmount,1);
 			}
 			else
 			{
 				// Clearing the flag first keeps LoadLevel from being called on later frames.
-				isOk = false;
+				filling = false;
 				Application.LoadLevel("2RubberMelt");
 			}
 		}	

@@ -4,11 +4,11 @@ using System.Collections;
 public class racketClick : MonoBehaviour {
   
 	public tk2dTextMesh obj;
-	int nm;
+	int hits;
 	
 	void Start () {
 
-		nm = 0;
+		hits = 0;
 		
 	}
 	
@@ -31,14 +31,14 @@ public class racketClick : MonoBehaviour {
 	    // Retagging the plate means each plate is counted only once.
 	    col.transform.tag = "Slices";	
 		GameObject.Find("TapSound").GetComponent<AudioSource>().Play();	
-		nm++;		      
+		hits++;		      
 		// Swings the racket's parent forward; CompAnim then swings it back.
 		iTween.RotateTo(this.gameObject.transform.parent.gameObject, iTween.Hash("z",-4.83f,
 					"speed",225f,"easetype",iTween.EaseType.linear,"oncomplete","CompAnim","oncompletetarget",this.gameObject));
 		col.transform.gameObject.GetComponent<Rigidbody>().AddForce(0,1000,0);		
-		obj.text = nm.ToString();
+		obj.text = hits.ToString();
 		// Only the fifth hit waits 0.7 seconds, hides the racket and sets miniGame.next.
-		if(nm==5){
+		if(hits==5){
 				yield return new WaitForSeconds(0.7f);
 				GameObject.Find("Racket").SetActive(false);
 				miniGame.next = true;
