@@ -59,8 +59,8 @@ public class FinalScene : MonoBehaviour {
         GameObject.Find("TaskSounds").transform.GetChild(UnityEngine.Random.Range(0, 4)).gameObject.GetComponent<AudioSource>().Play();
 
         }
-        (GameObject.Find("ToDrag").transform.GetChild(c).gameObject).AddComponent<RubberMeltDrag>();
-        (GameObject.Find("ToDrag").transform.GetChild(c).gameObject).AddComponent<ScaleBtnEffect>();
+        GameObject.Find("ToDrag").transform.GetChild(c).gameObject.AddComponent<RubberMeltDrag>();
+        GameObject.Find("ToDrag").transform.GetChild(c).gameObject.AddComponent<ScaleBtnEffect>();
 
     }
   

@@ -123,17 +123,12 @@ public class TsAdsManager : MonoBehaviour {
 	}
 	//unity ads	
 	public void InitializeUnityAds(){
-		string unityID = null;
-		unityID = AndroidUnityIDLoc;		
 		// Skips init on platforms where Unity Ads is not supported.
 		if (Advertisement.isSupported) {
-			Advertisement.Initialize (unityID);
+			Advertisement.Initialize (AndroidUnityIDLoc);
 		}
 	}
 	public static void ShowUnityAd(){
-		string unityID = null;
-		unityID = AndroidUnityIDLoc;
-
 		// Falls back to the AdMob interstitial when no Unity ad is ready.
 		if (Advertisement.IsReady ()) {
 			Advertisement.Show ();
