@@ -23,7 +23,7 @@ public class ClothDrag : MonoBehaviour
 	/// </summary>
 	public event System.Action ActionUpEvent;
 
-	#region VERCAL VARIABLES
+	#region VARIABLES
 	// holds the distance maths for dragging objects
 	private Vector3 screenPoint;
 	private Vector3 offset;
